@@ -7,7 +7,6 @@ using System.Text;
 using System.Reflection;
 using System.Resources;
 using System.Configuration;
-using QUATEVIA.API.PP.UTILS.ZIP;
 using QUATEVIA.API.PP.UTILS.BD;
 using Quatevia.PIVOINE.COMMON;  
 using System.CodeDom.Compiler; 

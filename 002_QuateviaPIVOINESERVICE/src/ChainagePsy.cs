@@ -4,14 +4,9 @@ using System.Text;
 using System.Data.OleDb;
 using QUATEVIA.API.PP.COMMUN.MAGIC;
 using QUATEVIA.API.PP.UTILS.BD;
-using QUATEVIA.API.PP.UTILS.CARTOUCHE;
 
 
 using Quatevia.PIVOINE.COMMON;
-using ENG = Quatevia.Helper.Log.Eng.Fr;
-using Quatevia.Helper.Log;
-using QUATEVIA.API.PP.UTILS;
-using Etape1Cs;
 
 namespace Quatevia.PIVOINE.SERVICE
 {
