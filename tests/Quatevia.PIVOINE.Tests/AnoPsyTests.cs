@@ -63,5 +63,34 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Equal("IPP0004", ano.CtlaLog.ERREUR.Rows[0]["Ipp"]);
             Assert.True(File.Exists(Path.Combine(t.Fichiers, "Ctla.xml")));
         }
+
+        /// <summary>
+        /// Règles du contrôle de format (liste de référence, champ obligatoire, partie variable, champ optionnel blanc)
+        /// et contrôle de cohérence des dates des séquences, relevés dans le CTLS
+        /// </summary>
+        [Fact]
+        public void AnonymiserRPS_releve_les_erreurs_de_format_et_de_dates()
+        {
+            Travail t = new Travail();
+            string[] sexeHorsListe = Travail.ChampsRps("IPP0001", "15061980", "S0001", "01012025", "31012025");
+            sexeHorsListe[5] = "3";
+            string[] uniteManquante = Travail.ChampsRps("IPP0002", "15061981", "S0002", "01012025", "31012025");
+            uniteManquante[15] = "";
+            string rps = t.Ecrire("rps.txt",
+                Travail.Ligne("rps", sexeHorsListe),
+                Travail.Ligne("rps", uniteManquante),
+                Travail.Rps("IPP0003", "15061982", "S0003", "15122024", "31012025"),
+                Travail.Rps("IPP0004", "15061983", "S0004", "01012025", "31012025", "123"),
+                Travail.Rps("IPP0005", "15061984", "S0005", "01012025", "31012025", "F101"));
+
+            t.Anonymiseur(rps).AnonymiserRPS();
+
+            Assert.Equal(new[] {
+                "750000001;750000002;1;2025;000001;001;1;6",
+                "750000001;750000002;1;2025;000002;001;1;16",
+                "750000001;750000002;1;2025;000003;001;1;102",
+                "750000001;750000002;1;2025;000004;001;1;32" }, File.ReadAllLines(Path.Combine(t.Fichiers, "rps.ctls")));
+            Assert.Contains("Enregistrements lus : 5 - corrects : 2 - en erreur : 3", t.Lire("log/rapport_format_rps.txt"));
+        }
     }
 }

@@ -58,5 +58,34 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Equal(ligneFausse + Environment.NewLine, t.Lire("log/erreur_ano_hosp.txt").TrimStart('\uFEFF'));
             Assert.Contains("A0002", t.Lire("log/rapport_chainage_sejour.txt"));
         }
+
+        /// <summary>
+        /// Ligne ANO-HOSP de 133 caractères (signature de 8 caractères) : codes retour transcodés, champs remis au
+        /// format à deux clés ; ligne HOSP-PMSI trop courte listée en erreur
+        /// </summary>
+        [Fact]
+        public void Creer_ANO_lit_le_format_133_et_rejette_les_lignes_hosp_pmsi_courtes()
+        {
+            Travail t = new Travail();
+            t.Anonymiseur(t.Ecrire("rps.txt", Travail.Rps("IPP0001", "15061980", "S0001", "01012025", "31012025"))).AnonymiserRPS();
+            string fin = "3110" + "A0001".PadRight(20) + "ANO00000000000001" + "4" + "VAR" + "K" + "IABLES1" + "IDEJ" + "SUIT" + "AL" + "".PadRight(39) + "".PadRight(15);
+            string ligne133 = "ENTETE00" + MagicSign.MagicSign_8(fin) + fin;
+
+            ChainagePsy chainage = new ChainagePsy();
+            chainage.ConnectionString = t.ConnectionString;
+            chainage.ReferenceDir = Travail.RepRef;
+            chainage.HospPMSI_File = t.Ecrire("hosp_pmsi.txt", "A0001".PadRight(20) + "S0001", "A0009");
+            chainage.AnoHosp_File = t.Ecrire("ano_hosp.txt", ligne133);
+            chainage.ResultFile = Path.Combine(t.Fichiers, "chainage.ano.txt");
+            chainage.FINESS_EJ = "750000001";
+            chainage.FINESS_GEO = "750000002";
+            chainage.Creer_ANO();
+
+            string resultat = File.ReadAllLines(chainage.ResultFile)[0];
+            Assert.StartsWith("750000001750000002012025442000", resultat);
+            Assert.Equal("ANO00000000000001", resultat.Substring(31, 17));
+            Assert.EndsWith("000001VARIABLES1SUIT", resultat.TrimEnd());
+            Assert.Equal("A0009", t.Lire("log/erreur_hosp_pmsi.txt").Trim('\uFEFF', '\r', '\n'));
+        }
     }
 }

@@ -93,8 +93,13 @@ namespace Quatevia.PIVOINE.Tests
 
         public static string Rps(string ipp, string datnaiss, string nosej, string datdebseq, string datfinseq, params string[] diags)
         {
-            return Ligne("rps", new[] { "750000001", "750000002", "P14", ipp, datnaiss, "1", "75012", "01", nosej, "01012025", "6", "", "", "", "",
-                "U001", "75G01", "1", "", datdebseq, datfinseq, "10", "", "", "1", "2", "1", "1", "1", "1", "", "F200", diags.Length.ToString() }.Concat(diags));
+            return Ligne("rps", ChampsRps(ipp, datnaiss, nosej, datdebseq, datfinseq, diags));
+        }
+
+        public static string[] ChampsRps(string ipp, string datnaiss, string nosej, string datdebseq, string datfinseq, params string[] diags)
+        {
+            return new[] { "750000001", "750000002", "P14", ipp, datnaiss, "1", "75012", "01", nosej, "01012025", "6", "", "", "", "",
+                "U001", "75G01", "1", "", datdebseq, datfinseq, "10", "", "", "1", "2", "1", "1", "1", "1", "", "F200", diags.Length.ToString() }.Concat(diags).ToArray();
         }
 
         public static string Rpa(string ipp, string datnaiss, string datact, params string[] diags)
