@@ -88,5 +88,33 @@ namespace Quatevia.PIVOINE.COMMON
                 set { this["NbTotal"] = value; }
             }
         }
+
+        /// <summary>
+        /// Ligne d'erreur : les colonnes communes aux tables ERREUR des contrôles
+        /// </summary>
+        public abstract class LigneErreur : DataRow
+        {
+            protected LigneErreur(DataRowBuilder builder) : base(builder)
+            {
+            }
+
+            public string CodeErreur
+            {
+                get { return this["CodeErreur"].ToString(); }
+                set { this["CodeErreur"] = value; }
+            }
+
+            public string NumeroTypeErreur
+            {
+                get { return this["NumeroTypeErreur"].ToString(); }
+                set { this["NumeroTypeErreur"] = value; }
+            }
+
+            public string Libelle
+            {
+                get { return this["Libelle"].ToString(); }
+                set { this["Libelle"] = value; }
+            }
+        }
     }
 }

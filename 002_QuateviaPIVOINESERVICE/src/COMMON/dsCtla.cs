@@ -33,7 +33,7 @@ namespace Quatevia.PIVOINE.COMMON
             }
         }
 
-        public class ERREURRow : DataRow
+        public class ERREURRow : LigneErreur
         {
             internal ERREURRow(DataRowBuilder builder) : base(builder)
             {
@@ -43,24 +43,6 @@ namespace Quatevia.PIVOINE.COMMON
             {
                 get { return this["Ipp"].ToString(); }
                 set { this["Ipp"] = value; }
-            }
-
-            public string CodeErreur
-            {
-                get { return this["CodeErreur"].ToString(); }
-                set { this["CodeErreur"] = value; }
-            }
-
-            public string NumeroTypeErreur
-            {
-                get { return this["NumeroTypeErreur"].ToString(); }
-                set { this["NumeroTypeErreur"] = value; }
-            }
-
-            public string Libelle
-            {
-                get { return this["Libelle"].ToString(); }
-                set { this["Libelle"] = value; }
             }
         }
     }
