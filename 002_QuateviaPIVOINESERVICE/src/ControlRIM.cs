@@ -131,7 +131,7 @@ namespace Quatevia.PIVOINE.SERVICE
         /// <summary>
         /// Lit la description des champs d'un fichier .fmt
         /// </summary>
-        private List<CChampFmtFic> LireFormat(string fichierFmt)
+        internal static List<CChampFmtFic> LireFormat(string fichierFmt)
         {
             List<CChampFmtFic> champs = new List<CChampFmtFic>();
             foreach (string ligne in File.ReadAllLines(fichierFmt, Encoding.Default))
@@ -154,6 +154,14 @@ namespace Quatevia.PIVOINE.SERVICE
                 champs.Add(champ);
             }
             return champs;
+        }
+
+        /// <summary>
+        /// Position du champ nommé dans l'enregistrement
+        /// </summary>
+        internal static int Position(List<CChampFmtFic> champs, string nomChamp)
+        {
+            return champs.TakeWhile(c => c.NomChamp != nomChamp).Sum(c => c.Taille);
         }
 
         /// <summary>
@@ -263,7 +271,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 List<CChampFmtFic> champsFix = LireFormat(FileFormatDescriptionFix);
                 List<CChampFmtFic> champsVar = LireFormat(FileFormatDescriptionVar);
                 CChampFmtFic champNbDiag = champsFix.Find(c => c.NomChamp == "NBDIAG");
-                int debutNbDiag = champsFix.TakeWhile(c => c != champNbDiag).Sum(c => c.Taille);
+                int debutNbDiag = Position(champsFix, "NBDIAG");
 
                 // Tables recréées à chaque contrôle
                 BDLib bdLocal = new BDLib(ConnectionString);

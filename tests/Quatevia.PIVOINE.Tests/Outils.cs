@@ -26,6 +26,12 @@ namespace Quatevia.PIVOINE.Tests
             Rep = Path.Combine(Path.GetTempPath(), "pivoine_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Rep, "fichiers"));
             Directory.CreateDirectory(Path.Combine(Rep, "bd"));
+            // Référentiels recopiés dans le répertoire de travail, comme au lancement de la fenêtre
+            Directory.CreateDirectory(Path.Combine(Rep, "ref"));
+            foreach (string fichier in Directory.GetFiles(RepRef))
+            {
+                File.Copy(fichier, Path.Combine(Rep, "ref", Path.GetFileName(fichier)));
+            }
             PivoineManager.RepTrav = Rep;
             PivoineManager.ReConfigure();
         }

@@ -288,5 +288,68 @@ namespace Quatevia.PIVOINE.COMMON {
                 return ResourceManager.GetString("RF_RAPPORT_FORMAT", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Enregistrement {0} rejeté ({1}) : {2}.
+        /// </summary>
+        internal static string RP_ENREGISTREMENT_REJETE {
+            get {
+                return ResourceManager.GetString("RP_ENREGISTREMENT_REJETE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ENREGISTREMENTS REJETES AU CONTROLE PRELIMINAIRE DES {0} - {1} - fichier {2}.
+        /// </summary>
+        internal static string RP_LISTE_ERREUR {
+            get {
+                return ResourceManager.GetString("RP_LISTE_ERREUR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à FINESS {0} différent du FINESS {1}.
+        /// </summary>
+        internal static string RP_MOTIF_FINESS {
+            get {
+                return ResourceManager.GetString("RP_MOTIF_FINESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à longueur de {0} caractères, inférieure aux {1} de la partie fixe.
+        /// </summary>
+        internal static string RP_MOTIF_LONGUEUR {
+            get {
+                return ResourceManager.GetString("RP_MOTIF_LONGUEUR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à {0} {1} hors de la période {2} de {3}.
+        /// </summary>
+        internal static string RP_MOTIF_PERIODE {
+            get {
+                return ResourceManager.GetString("RP_MOTIF_PERIODE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Enregistrements lus : {0} - retenus : {1} - rejetés : {2}.
+        /// </summary>
+        internal static string RP_NB_ENREGISTREMENT {
+            get {
+                return ResourceManager.GetString("RP_NB_ENREGISTREMENT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à RAPPORT DU CONTROLE PRELIMINAIRE DES {0} - {1} - fichier {2}.
+        /// </summary>
+        internal static string RP_RAPPORT_PRELIMINAIRE {
+            get {
+                return ResourceManager.GetString("RP_RAPPORT_PRELIMINAIRE", resourceCulture);
+            }
+        }
     }
 }
