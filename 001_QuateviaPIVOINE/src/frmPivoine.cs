@@ -600,7 +600,7 @@ namespace Quatevia.PIVOINE
                 // installation. An exception when opening it is taken to mean no PDF viewer is
                 // installed.
                 if (File.Exists(_repTrav + "\\doc\\pivoine.pdf") == true)
-                    Process.Start(_repTrav + "\\doc\\pivoine.pdf");
+                    Utils.OuvrirDocument(_repTrav + "\\doc\\pivoine.pdf");
                 else
                     MessageBox.Show("La documentation n'est pas présente, votre installation doit être incomplète.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -622,7 +622,7 @@ namespace Quatevia.PIVOINE
             // message rather than an error.
             if (File.Exists(_repTrav +ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog))
             {
-                Process.Start(_repTrav +ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog);
+                Utils.OuvrirDocument(_repTrav +ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog);
             }
             else
             {
@@ -1178,10 +1178,8 @@ namespace Quatevia.PIVOINE
                 if (File.Exists(txtFichierHospPmsi.Text))
                     zipOut.AjoutZipIn(txtFichierHospPmsi.Text);
 
-                // "hosp_psmi.autogen.txt" is checked here, while the cleanup below deletes
-                // "hosp_pmsi.autogen.txt".
-                if (File.Exists(_repTrav + ConfigurationSettings.AppSettings["REP_FICHIER"] + "hosp_psmi.autogen.txt"))
-                    zipOut.AjoutZipIn(_repTrav + ConfigurationSettings.AppSettings["REP_FICHIER"] + "hosp_psmi.autogen.txt");
+                if (File.Exists(_repTrav + ConfigurationSettings.AppSettings["REP_FICHIER"] + "hosp_pmsi.autogen.txt"))
+                    zipOut.AjoutZipIn(_repTrav + ConfigurationSettings.AppSettings["REP_FICHIER"] + "hosp_pmsi.autogen.txt");
 
                 if (File.Exists(_repTrav + ConfigurationSettings.AppSettings["REP_FICHIER"] + "rps.ctrl.txt"))
                     zipOut.AjoutZipIn(_repTrav + ConfigurationSettings.AppSettings["REP_FICHIER"] + "rps.ctrl.txt");

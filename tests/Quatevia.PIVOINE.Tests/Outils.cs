@@ -24,10 +24,11 @@ namespace Quatevia.PIVOINE.Tests
         public Travail()
         {
             Rep = Path.Combine(Path.GetTempPath(), "pivoine_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(Rep, "fichiers"));
-            Directory.CreateDirectory(Path.Combine(Rep, "bd"));
+            foreach (string sousRepertoire in new[] { "fichiers", "bd", "ref", "export", "sauvegarde", "temp" })
+            {
+                Directory.CreateDirectory(Path.Combine(Rep, sousRepertoire));
+            }
             // Référentiels recopiés dans le répertoire de travail, comme au lancement de la fenêtre
-            Directory.CreateDirectory(Path.Combine(Rep, "ref"));
             foreach (string fichier in Directory.GetFiles(RepRef))
             {
                 File.Copy(fichier, Path.Combine(Rep, "ref", Path.GetFileName(fichier)));

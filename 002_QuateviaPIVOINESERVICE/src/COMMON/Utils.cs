@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Configuration;
+using System.Diagnostics;
 using UtilPOP;
 
 namespace Quatevia.PIVOINE.COMMON
@@ -128,6 +130,22 @@ namespace Quatevia.PIVOINE.COMMON
         public static string ReturnParams()
         {
             return LireFINESS() + "." + LireANNEE() + "." + LireTRIMESTRE();
+        }
+
+        /// <summary>
+        /// Ouvre un document avec l'application associée. Sous Mono, l'ouverture par le shell échoue toujours
+        /// (Process.Start lève « Access denied » sans appeler l'ouvreur du bureau) : le document est alors confié à xdg-open.
+        /// </summary>
+        public static void OuvrirDocument(string sFichier)
+        {
+            try
+            {
+                Process.Start(sFichier);
+            }
+            catch (Win32Exception) when (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + sFichier.Replace('\\', '/') + "\"") { UseShellExecute = false });
+            }
         }
     }
 }
