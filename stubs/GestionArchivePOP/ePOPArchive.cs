@@ -12,7 +12,7 @@ namespace GestionArchivePop
 {
     public class ePOPArchive
     {
-        public const string DESCRIPTEUR = "archive.txt";
+        private const string DESCRIPTEUR = "archive.txt";
         private List<string> fichiers = new List<string>();
 
         public string Annee { get; set; }
