@@ -454,6 +454,9 @@ namespace Quatevia.PIVOINE.SERVICE
 			StreamWriter swsom=new StreamWriter(OutputDir + "\\rps.rpsa",false,Encoding.Default);
 			StringBuilder	sb = new StringBuilder();
 			sb.EnsureCapacity(1024);
+			OleDbConnection _cnxsec=null;
+			OleDbCommand	cmdRIM_FIX=null;
+			OleDbDataReader	rdRIM_FIX=null;
 			try
 			{
 				// rdRIM_FIX keeps _cnxsec busy for the whole loop, so the per-row RIM_VAR lookup
@@ -469,12 +472,12 @@ namespace Quatevia.PIVOINE.SERVICE
 				BDLib _mabd=new BDLib(this.ConnectionString);
 
 				//Instance d'une autre connection
-				OleDbConnection _cnxsec=new OleDbConnection(this.ConnectionString);
+				_cnxsec=new OleDbConnection(this.ConnectionString);
 				_cnxsec.Open();
 
 				//Requete
-				OleDbCommand	cmdRIM_FIX=new OleDbCommand("SELECT * FROM RIM_FIX ORDER BY NOSEJ,RIGHT$(DATENTSEJ,4),MID$(DATENTSEJ,3,2),MID$(DATENTSEJ,1,2),RIGHT$(DATSOR,4),MID$(DATSOR,3,2),MID$(DATSOR,1,2),RIGHT$(DATDEBSEQ,4),MID$(DATDEBSEQ,3,2),MID$(DATDEBSEQ,1,2),RIGHT$(DATFINSEQ,4),MID$(DATFINSEQ,3,2),MID$(DATFINSEQ,1,2),NOBS",_cnxsec);
-				OleDbDataReader	rdRIM_FIX=cmdRIM_FIX.ExecuteReader();
+				cmdRIM_FIX=new OleDbCommand("SELECT * FROM RIM_FIX ORDER BY NOSEJ,RIGHT$(DATENTSEJ,4),MID$(DATENTSEJ,3,2),MID$(DATENTSEJ,1,2),RIGHT$(DATSOR,4),MID$(DATSOR,3,2),MID$(DATSOR,1,2),RIGHT$(DATDEBSEQ,4),MID$(DATDEBSEQ,3,2),MID$(DATDEBSEQ,1,2),RIGHT$(DATFINSEQ,4),MID$(DATFINSEQ,3,2),MID$(DATFINSEQ,1,2),NOBS",_cnxsec);
+				rdRIM_FIX=cmdRIM_FIX.ExecuteReader();
 
 				// The counters are static and shared, so they are reset at the start of each run.
 				// Rec_RPSA_NoSejour and Rec_RPSA_NoSequence read them during the loop below.
@@ -531,16 +534,6 @@ namespace Quatevia.PIVOINE.SERVICE
 					sb.Remove(0,sb.Length);
 				}
 
-				//fermeture du reader
-				rdRIM_FIX.Close();
-
-				//nettoyage des objet de connexion
-				cmdRIM_FIX.Dispose();
-				_cnxsec.Close();
-				_cnxsec.Dispose();
-				_maConnexion.Close();
-				_maConnexion.Dispose();
-
 			}
 			catch(Exception Ex)
 			{
@@ -548,6 +541,21 @@ namespace Quatevia.PIVOINE.SERVICE
 			}
 			finally
 			{
+				//fermeture du reader
+				if(rdRIM_FIX!=null) rdRIM_FIX.Close();
+
+				//nettoyage des objet de connexion
+				if(cmdRIM_FIX!=null) cmdRIM_FIX.Dispose();
+				if(_cnxsec!=null)
+				{
+					_cnxsec.Close();
+					_cnxsec.Dispose();
+				}
+				if(_maConnexion!=null)
+				{
+					_maConnexion.Close();
+					_maConnexion.Dispose();
+				}
 				swsom.Close();	
 				sb=null;
 			}
@@ -559,6 +567,8 @@ namespace Quatevia.PIVOINE.SERVICE
 			StreamWriter	swCTLS=new StreamWriter(OutputDir + "\\rps.ctls",false,Encoding.Default);
 			StringBuilder	li = new StringBuilder();
 			li.EnsureCapacity(200);
+			OleDbCommand	cmdCTLS=null;
+			OleDbDataReader	rdCTLS=null;
 
 			try
 			{
@@ -623,7 +633,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				#region " Date de fin de séquence < à la date de début de séquence"
 				//execution de proc strasée 
-				bdLocal.doREQ_ACT("INSERT INTO RIM_FIX_ERR SELECT NOBS,106 AS ERRCOD FROM RIM_FIX WHERE DATSOR <>'        ' AND RIGHT$(DATFINSEQ,4)+MID$(DATFINSEQ,3,2)+MID$(DATFINSEQ,1,2)<RIGHT$(DATDEBSEQ,4) +MID$(DATDEBSEQ,3,2)+MID$(DATDEBSEQ,1,2)");
+				bdLocal.doREQ_ACT("INSERT INTO RIM_FIX_ERR SELECT NOBS,106 AS ERRCOD FROM RIM_FIX WHERE DATFINSEQ <>'        ' AND RIGHT$(DATFINSEQ,4)+MID$(DATFINSEQ,3,2)+MID$(DATFINSEQ,1,2)<RIGHT$(DATDEBSEQ,4) +MID$(DATDEBSEQ,3,2)+MID$(DATDEBSEQ,1,2)");
 				#endregion
 
 				#region " Message SQL dans BD"
@@ -645,8 +655,8 @@ namespace Quatevia.PIVOINE.SERVICE
 				_cnxsecTer.Open();
 
 				//génération du fichier CTLS
-				OleDbCommand	cmdCTLS=new OleDbCommand("SELECT RIGHT$('000000'+CSTR(TABCOR.NOSEQSEJ),6)+';'+RIGHT$('000'+CSTR(TABCOR.NOSEQ),3) AS IDSEQ,LST_ERR.ERRCOD FROM LST_ERR INNER JOIN TABCOR ON LST_ERR.NOBS = TABCOR.NOBS ORDER BY TABCOR.NOSEQSEJ, TABCOR.NOSEQ, LST_ERR.ERRCOD",_cnxsecTer);
-				OleDbDataReader	rdCTLS=cmdCTLS.ExecuteReader();
+				cmdCTLS=new OleDbCommand("SELECT RIGHT$('000000'+CSTR(TABCOR.NOSEQSEJ),6)+';'+RIGHT$('000'+CSTR(TABCOR.NOSEQ),3) AS IDSEQ,LST_ERR.ERRCOD FROM LST_ERR INNER JOIN TABCOR ON LST_ERR.NOBS = TABCOR.NOBS ORDER BY TABCOR.NOSEQSEJ, TABCOR.NOSEQ, LST_ERR.ERRCOD",_cnxsecTer);
+				rdCTLS=cmdCTLS.ExecuteReader();
 				string	vIDSEQ=string.Empty;
 
 				int		NbEnregLu=0;
@@ -689,13 +699,13 @@ namespace Quatevia.PIVOINE.SERVICE
 				if(li.Length>0){
 					swCTLS.WriteLine("{0};{1};{2};{3};{4};{5};{6}",FINESS_EJ,FINESS_GEO,Trimestre,Annee,vIDSEQ,NbEnregLu,li.ToString().Substring(0,li.Length-1));
 				}
-
-				cmdCTLS.Dispose();
-				_cnxsecTer.Close();
-				_cnxsecTer.Dispose();
 			}
 			finally
 			{
+				if(rdCTLS!=null) rdCTLS.Close();
+				if(cmdCTLS!=null) cmdCTLS.Dispose();
+				_cnxsecTer.Close();
+				_cnxsecTer.Dispose();
 				swCTLS.Close();
 				li.Remove(0,li.Length);
 				li=null;
@@ -706,12 +716,14 @@ namespace Quatevia.PIVOINE.SERVICE
 			//requete creation des rapports CTLS
 
 			OleDbConnection _cnx=new OleDbConnection(this.ConnectionString);
+			OleDbCommand	cmdCTLS=null;
+			OleDbDataReader	rdCTLS=null;
 			try{
 				_cnx.Open();
 				// The LEFT JOIN keeps errors whose NOBS has no TABCOR row. For those rows, NOSEJ
 				// and NOSEQ come back empty.
-				OleDbCommand	cmdCTLS=new OleDbCommand("SELECT DISTINCT NOSEJ, ERRCOD, NOSEQ FROM (SELECT NOBS,ERRCOD FROM RIM_FIX_ERR UNION SELECT NOBS,32 AS ERRCOD FROM RIM_VAR_ERR) AS LST_ERR LEFT JOIN TABCOR ON LST_ERR.NOBS = TABCOR.NOBS",_cnx);
-				OleDbDataReader	rdCTLS=cmdCTLS.ExecuteReader();
+				cmdCTLS=new OleDbCommand("SELECT DISTINCT NOSEJ, ERRCOD, NOSEQ FROM (SELECT NOBS,ERRCOD FROM RIM_FIX_ERR UNION SELECT NOBS,32 AS ERRCOD FROM RIM_VAR_ERR) AS LST_ERR LEFT JOIN TABCOR ON LST_ERR.NOBS = TABCOR.NOBS",_cnx);
+				rdCTLS=cmdCTLS.ExecuteReader();
 				_CtlsLog			=new dsCtls();
 				dsCtls.TYPE_ERRRow	tpIdentRow		=_CtlsLog.TYPE_ERR.NewTYPE_ERRRow();
 				tpIdentRow.Libelle					=Message.TYPE_ERR_IDENT;
@@ -928,12 +940,13 @@ namespace Quatevia.PIVOINE.SERVICE
 				// The output path is made by plain concatenation of RepTrav and the REP_FICHIERS
 				// setting, so any separator must already be part of those values.
 				_CtlsLog.WriteXml(_repTrav+ConfigurationSettings.AppSettings["REP_FICHIERS"] + "Ctls.xml",XmlWriteMode.IgnoreSchema);
-				rdCTLS.Close();
-				cmdCTLS.Dispose();
-				_cnx.Close();
-				_cnx.Dispose();
 			}catch(Exception ex){
 				throw ex;
+			}finally{
+				if(rdCTLS!=null) rdCTLS.Close();
+				if(cmdCTLS!=null) cmdCTLS.Dispose();
+				_cnx.Close();
+				_cnx.Dispose();
 			}
 		}
 		private void CreerFicAnonymesRPS()
@@ -1042,6 +1055,9 @@ namespace Quatevia.PIVOINE.SERVICE
 			StreamWriter swsom=new StreamWriter(OutputDir + "\\rpa.r3a",false,Encoding.Default);
 			StringBuilder	sb = new StringBuilder();
 			sb.EnsureCapacity(200);
+			OleDbConnection _cnxsec=null;
+			OleDbCommand	cmdRIM_FIX=null;
+			OleDbDataReader	rdRIM_FIX=null;
 			try
 			{
 				//createion connexion #1 
@@ -1053,12 +1069,12 @@ namespace Quatevia.PIVOINE.SERVICE
 				_maBdVar.doREQ_ACT("CREATE INDEX idxmmd ON RIM_VAR(NOBS ASC)");
 
 				//createion connexion #2 
-				OleDbConnection _cnxsec=new OleDbConnection(this.ConnectionString);
+				_cnxsec=new OleDbConnection(this.ConnectionString);
 				_cnxsec.Open();
 
 				//Requete
-				OleDbCommand	cmdRIM_FIX=new OleDbCommand("SELECT * FROM RIM_FIX ORDER BY NOBS",_cnxsec);
-				OleDbDataReader	rdRIM_FIX=cmdRIM_FIX.ExecuteReader();
+				cmdRIM_FIX=new OleDbCommand("SELECT * FROM RIM_FIX ORDER BY NOBS",_cnxsec);
+				rdRIM_FIX=cmdRIM_FIX.ExecuteReader();
 
 				Type objType=this.GetType();
 
@@ -1072,16 +1088,6 @@ namespace Quatevia.PIVOINE.SERVICE
 					swsom.WriteLine(sb.ToString());
 					sb.Remove(0,sb.Length);
 				}
-				//fermeture du reader
-				rdRIM_FIX.Close();
-
-
-				//nettoyage des objet de connexion
-				cmdRIM_FIX.Dispose();
-				_cnxsec.Close();
-				_cnxsec.Dispose();
-				_maConnexion.Close();
-				_maConnexion.Dispose();
 
 			}
 			catch(Exception Ex)
@@ -1090,6 +1096,21 @@ namespace Quatevia.PIVOINE.SERVICE
 			}
 			finally
 			{
+				//fermeture du reader
+				if(rdRIM_FIX!=null) rdRIM_FIX.Close();
+
+				//nettoyage des objet de connexion
+				if(cmdRIM_FIX!=null) cmdRIM_FIX.Dispose();
+				if(_cnxsec!=null)
+				{
+					_cnxsec.Close();
+					_cnxsec.Dispose();
+				}
+				if(_maConnexion!=null)
+				{
+					_maConnexion.Close();
+					_maConnexion.Dispose();
+				}
 				swsom.Close();	
 				sb.Remove(0,sb.Length);
 				sb=null;
@@ -1104,10 +1125,12 @@ namespace Quatevia.PIVOINE.SERVICE
 			StreamWriter swctla=new StreamWriter(OutputDir + "\\rpa.ctla",false,Encoding.Default);
 			StringBuilder	sb = new StringBuilder();
 			sb.EnsureCapacity(200);
+			OleDbConnection _cnx=new OleDbConnection(this.ConnectionString);
+			OleDbCommand	cmdCTLA=null;
+			OleDbDataReader	rdCTLA=null;
 
 			try
 			{
-				OleDbConnection _cnx=new OleDbConnection(this.ConnectionString);
 				BDLib _maBd=new BDLib(ConnectionString);
 
 				//exection du script de contrôle des dates
@@ -1120,8 +1143,8 @@ namespace Quatevia.PIVOINE.SERVICE
 				_cnx.Open();
 				// RIM_VAR errors are reported under code 19 for R3A. Rows are ordered by NOBS so
 				// that the control break below groups all codes of one record.
-				OleDbCommand	cmdCTLA=new OleDbCommand("SELECT DISTINCT NOBS,ERRCOD FROM (SELECT NOBS,ERRCOD FROM RIM_FIX_ERR UNION SELECT NOBS,19 AS ERRCOD FROM RIM_VAR_ERR)DERIVEDTBL ORDER BY NOBS,ERRCOD",_cnx);
-				OleDbDataReader	rdCTLA=cmdCTLA.ExecuteReader();
+				cmdCTLA=new OleDbCommand("SELECT DISTINCT NOBS,ERRCOD FROM (SELECT NOBS,ERRCOD FROM RIM_FIX_ERR UNION SELECT NOBS,19 AS ERRCOD FROM RIM_VAR_ERR)DERIVEDTBL ORDER BY NOBS,ERRCOD",_cnx);
+				rdCTLA=cmdCTLA.ExecuteReader();
 				string	vNOBS=string.Empty;
 				int		NbEnregLu=0;
 
@@ -1151,14 +1174,14 @@ namespace Quatevia.PIVOINE.SERVICE
 				if(sb.Length>0){
 					swctla.WriteLine("{0};{1};{2};{3};{4};{5};{6}",FINESS_EJ,FINESS_GEO,Trimestre,Annee,vNOBS.PadLeft(8,'0'),NbEnregLu,sb.ToString().Substring(0,sb.Length-1));
 				}
-
-				//nettoyage
-				cmdCTLA.Dispose();
-				_cnx.Close();
-				_cnx.Dispose();
 			}
 			finally
 			{
+				//nettoyage
+				if(rdCTLA!=null) rdCTLA.Close();
+				if(cmdCTLA!=null) cmdCTLA.Dispose();
+				_cnx.Close();
+				_cnx.Dispose();
 				swctla.Close();
 				sb.Remove(0,sb.Length);
 				sb=null;
@@ -1169,7 +1192,9 @@ namespace Quatevia.PIVOINE.SERVICE
 			// The LEFT JOIN keeps errors with no RIM_FIX header. Their IPP comes back empty.
 			OleDbCommand			cmdCTLA		=new OleDbCommand("SELECT IPP, ERRCOD FROM (SELECT NOBS,ERRCOD FROM RIM_FIX_ERR UNION SELECT NOBS,19 AS ERRCOD FROM RIM_VAR_ERR) AS LST_ERR LEFT JOIN RIM_FIX ON LST_ERR.NOBS = RIM_FIX.NOBS ",_conn);
 			_conn.Open();
-			OleDbDataReader	rdCTLA=cmdCTLA.ExecuteReader();
+			OleDbDataReader	rdCTLA=null;
+			try{
+			rdCTLA=cmdCTLA.ExecuteReader();
 			_CtlaLog				=new dsCtla();
 			dsCtla.TYPE_ERRRow	tpLibelleIdentRow	=_CtlaLog.TYPE_ERR.NewTYPE_ERRRow();
 			tpLibelleIdentRow.Libelle					=Message.TYPE_ERR_IDENT;
@@ -1195,9 +1220,8 @@ namespace Quatevia.PIVOINE.SERVICE
 					errorRow.Ipp=rdCTLA["IPP"].ToString();
 					errorRow.CodeErreur=codeErreur.ToString();
 					
-					// The counter raised and the type number set are given separately for each
-					// code, and they do not always name the same category. Codes without a case
-					// are not reported.
+					// Each code raises the counter of the category whose type number it sets.
+					// Codes without a case are not reported.
 					switch(codeErreur){
 						case  4:
 							errorRow.Libelle=Message.ERR_RPA_4;
@@ -1226,19 +1250,19 @@ namespace Quatevia.PIVOINE.SERVICE
 						case  8:
 							errorRow.Libelle=Message.ERR_RPA_8;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_MOR;
-							cptVariable+=1;
+							cptMorbidite+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case  9:
 							errorRow.Libelle=Message.ERR_RPA_9;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_MOR;
-							cptVariable+=1;
+							cptMorbidite+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case 10:
 							errorRow.Libelle=Message.ERR_RPA_10;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_MOR;
-							cptVariable+=1;
+							cptMorbidite+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case 11:
@@ -1250,31 +1274,31 @@ namespace Quatevia.PIVOINE.SERVICE
 						case 12:
 							errorRow.Libelle=Message.ERR_RPA_12;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_CARAC_ACTE;
-							cptMorbidite+=1;
+							cptVariable+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case 13:
 							errorRow.Libelle=Message.ERR_RPA_13;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_CARAC_ACTE;
-							cptMorbidite+=1;
+							cptVariable+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case 14:
 							errorRow.Libelle=Message.ERR_RPA_14;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_CARAC_ACTE;
-							cptMorbidite+=1;
+							cptVariable+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case 15:
 							errorRow.Libelle=Message.ERR_RPA_15;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_CARAC_ACTE;
-							cptMorbidite+=1;
+							cptVariable+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case 16:
 							errorRow.Libelle=Message.ERR_RPA_16;
 							errorRow.NumeroTypeErreur=Message.NUM_TYPE_ERR_CARAC_ACTE;
-							cptMorbidite+=1;
+							cptVariable+=1;
 							this._CtlaLog.ERREUR.Rows.Add(errorRow);
 							break;
 						case 17:
@@ -1313,10 +1337,12 @@ namespace Quatevia.PIVOINE.SERVICE
 			// The file name comes from the CONTROL_SEQUENCE_CTLA setting and is appended directly
 			// to RepTrav and REP_FICHIERS.
 			_CtlaLog.WriteXml(_repTrav+ConfigurationSettings.AppSettings["REP_FICHIERS"] + ConfigurationSettings.AppSettings["CONTROL_SEQUENCE_CTLA"],XmlWriteMode.IgnoreSchema);
-			rdCTLA.Close();
-			cmdCTLA.Dispose();
-			_conn.Close();
-			_conn.Dispose();
+			}finally{
+				if(rdCTLA!=null) rdCTLA.Close();
+				cmdCTLA.Dispose();
+				_conn.Close();
+				_conn.Dispose();
+			}
 
 		}
 		/// <summary>

@@ -108,7 +108,11 @@ namespace Quatevia.PIVOINE.SERVICE
 			
 			// A 133-character line carries its signature in characters 8 to 15, computed over
 			// everything from character 16 on. Any other length is checked against the CRC16 key
-			// held in its first 4 characters.
+			// held in its first 4 characters; a line too short to hold that key is incorrect.
+			if (buf.Length<4)
+			{
+				return(false);
+			}
 			if (buf.Length==133)
 			{		
 				return(MagicSign.MagicSign_8(buf.Substring(16)) == buf.Substring(8,8));
@@ -164,6 +168,8 @@ namespace Quatevia.PIVOINE.SERVICE
 				throw new System.IO.FileNotFoundException("Fichier ANO-HOSP introuvable", AnoHosp_File);
 			}
 
+			System.IO.StreamWriter fcrRes		= null;
+			System.IO.StreamReader fcrAnoHosp	= null;
 			try
 			{
 
@@ -177,8 +183,8 @@ namespace Quatevia.PIVOINE.SERVICE
 				string			resultfile	=pathtmp+@"\anohosp.ok.txt";
 				System.IO.File.Delete(resultfile);
 
-				System.IO.StreamWriter fcrRes		= new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.Default);
-				System.IO.StreamReader fcrAnoHosp	= new System.IO.StreamReader(AnoHosp_File, System.Text.Encoding.Default);
+				fcrRes		= new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.Default);
+				fcrAnoHosp	= new System.IO.StreamReader(AnoHosp_File, System.Text.Encoding.Default);
 				string 					anohosp		= string.Empty;
 				int	numanohosp=0,okanohosp=0,koanohosp=0,ignoredAnohosp=0;
 
@@ -272,6 +278,11 @@ namespace Quatevia.PIVOINE.SERVICE
 			catch(Exception e)
 			{
 				throw new PivoineException(e.Message, e, "Importer_ANO_HOSP");
+			}
+			finally
+			{
+				if(fcrRes!=null) fcrRes.Close();
+				if(fcrAnoHosp!=null) fcrAnoHosp.Close();
 			}
 			
 							
@@ -575,6 +586,9 @@ namespace Quatevia.PIVOINE.SERVICE
 			System.IO.File.Delete(ResultFile );
 
 			StreamWriter fcrResultFile = new StreamWriter(ResultFile, false, System.Text.Encoding.Default);
+			OleDbConnection oleConnTab = null;
+			OleDbCommand oleCmdTab	= null;
+			OleDbDataReader oleReaderTab = null;
 			try
 			{
 				BDLib bdch = new BDLib(ConnectionString);
@@ -595,14 +609,14 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				bdch.doREQ_ACT("CREATE INDEX idxanofin ON ANO_FINAL(NOSEQSEJ)");
 				
-				OleDbConnection oleConnTab = new OleDbConnection(ConnectionString); 
+				oleConnTab = new OleDbConnection(ConnectionString); 
 				oleConnTab.Open(); 
 
-				OleDbCommand oleCmdTab	= new OleDbCommand(); 
+				oleCmdTab	= new OleDbCommand(); 
 				oleCmdTab.Connection	= oleConnTab; 
 				oleCmdTab.CommandText	= "SELECT * FROM ANO_FINAL ORDER BY NOSEQSEJ"; 
     
-				OleDbDataReader oleReaderTab = oleCmdTab.ExecuteReader(); 
+				oleReaderTab = oleCmdTab.ExecuteReader(); 
 				string IDSej=string.Empty;
 
 				while (oleReaderTab.Read()) 
@@ -622,9 +636,6 @@ namespace Quatevia.PIVOINE.SERVICE
 					oleReaderTab["NOSEQSEJ"].ToString().PadLeft(6,'0'),
 					oleReaderTab["VAR_STC"].ToString());
 				}
-				oleReaderTab.Close();
-				oleCmdTab.Dispose();
-				oleConnTab.Dispose();
 			}
 			catch(Exception e)
 			{
@@ -632,6 +643,9 @@ namespace Quatevia.PIVOINE.SERVICE
 			}
 			finally
 			{
+				if(oleReaderTab!=null) oleReaderTab.Close();
+				if(oleCmdTab!=null) oleCmdTab.Dispose();
+				if(oleConnTab!=null) oleConnTab.Dispose();
 				fcrResultFile.Close();
 			}
 		}
@@ -643,6 +657,12 @@ namespace Quatevia.PIVOINE.SERVICE
 		private void Supprimer_Doublons()
 		{
 			int nbdoublon_HOSP_PMSI = 0;
+			OleDbConnection oleConnTab = null;
+			OleDbCommand oleCmdTab	= null;
+			OleDbDataReader oleReaderTab = null;
+			OleDbConnection oleConnTab2 = null;
+			OleDbCommand oleCmdTab2	= null;
+			OleDbDataReader oleReaderTab2 = null;
 			try
 			{	
 				PivoineManager.RapportChainageSejour(Log.RCS_P3_RAPPORT_CHAINAGE_SEJOUR);
@@ -666,15 +686,15 @@ namespace Quatevia.PIVOINE.SERVICE
 				bdch.doREQ_ACT("CREATE INDEX idx_TMPTABCOR_NOSEJ ON TMPTABCOR(NOSEJ)");
 				bdch.doREQ_ACT("DELETE * FROM INFOSEJ WHERE NOSEJ IN (SELECT NOSEJ FROM TMPTABCOR)");       
 
-				OleDbConnection oleConnTab = new OleDbConnection(ConnectionString); 
+				oleConnTab = new OleDbConnection(ConnectionString); 
 				oleConnTab.Open(); 
 
-				OleDbCommand oleCmdTab	= new OleDbCommand(); 
+				oleCmdTab	= new OleDbCommand(); 
 				oleCmdTab.Connection	= oleConnTab; 
 				// This query repeats the one above, to list the same stay numbers in the report.
 				oleCmdTab.CommandText	= "SELECT NOSEJ FROM (SELECT DISTINCT NOSEJ,DATENTSEJ FROM TABCOR) GROUP BY NOSEJ HAVING COUNT(*)>1 ORDER BY NOSEJ"; 
     
-				OleDbDataReader oleReaderTab = oleCmdTab.ExecuteReader(); 
+				oleReaderTab = oleCmdTab.ExecuteReader(); 
 
 				PivoineManager.RapportChainageSejour(Log.RCS_P3_RPS_MEME_NUMSEJ_DATEDIF);
 
@@ -730,14 +750,14 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				// A second connection reads the conflicting stay numbers for deletion, while the
 				// first reader is still open on the same query for the report.
-				OleDbConnection oleConnTab2 = new OleDbConnection(ConnectionString); 
+				oleConnTab2 = new OleDbConnection(ConnectionString); 
 				oleConnTab2.Open(); 
 
-				OleDbCommand oleCmdTab2	= new OleDbCommand(); 
+				oleCmdTab2	= new OleDbCommand(); 
 				oleCmdTab2.Connection	= oleConnTab2; 
 				oleCmdTab2.CommandText	= "SELECT NOSEJ FROM (SELECT DISTINCT NOSEJ, IDADMIN  FROM HOSP_PMSI) GROUP BY NOSEJ HAVING COUNT(*)>1 ORDER BY NOSEJ"; 
     
-				OleDbDataReader oleReaderTab2 = oleCmdTab2.ExecuteReader(); 
+				oleReaderTab2 = oleCmdTab2.ExecuteReader(); 
 
 				//modification suite tests DES ne pas arreter suppression sur 1ere valeur
 				while (oleReaderTab2.Read()) 
@@ -752,17 +772,24 @@ namespace Quatevia.PIVOINE.SERVICE
 					PivoineManager.RapportChainageSejour(Log.RCS_P3_AUCUNE_ERREUR);
 				}
 				nbdoublon_HOSP_PMSI=0;
-				oleReaderTab.Close();
-
-				oleCmdTab.Dispose();
-				oleConnTab.Dispose();
-
-				oleConnTab2.Close();
-				oleConnTab2.Dispose();
 			}
 			catch(Exception e)
 			{
 				throw new PivoineException(e.Message, e, "Supprimer_Doublons");
+			}
+			finally
+			{
+				if(oleReaderTab!=null) oleReaderTab.Close();
+				if(oleCmdTab!=null) oleCmdTab.Dispose();
+				if(oleConnTab!=null) oleConnTab.Dispose();
+
+				if(oleReaderTab2!=null) oleReaderTab2.Close();
+				if(oleCmdTab2!=null) oleCmdTab2.Dispose();
+				if(oleConnTab2!=null)
+				{
+					oleConnTab2.Close();
+					oleConnTab2.Dispose();
+				}
 			}
 							
 		}
@@ -775,6 +802,9 @@ namespace Quatevia.PIVOINE.SERVICE
 		private void Creer_ANO_PMSI()
 		{
 			int nbidadmin_ANO_HOSP_manquant = 0;
+			OleDbConnection oleConnTab = null;
+			OleDbCommand oleCmdTab	= null;
+			OleDbDataReader oleReaderTab = null;
 			try
 			{
 
@@ -790,16 +820,16 @@ namespace Quatevia.PIVOINE.SERVICE
 				bdch.doREQ_ACT("INSERT INTO ANO_PMSI SELECT DISTINCT ANO_HOSP.IDANO, HOSP_PMSI.NOSEJ, ANO_HOSP.CODESRET, ANO_HOSP.VAR_STC FROM ANO_HOSP INNER JOIN HOSP_PMSI ON ANO_HOSP.IDADMIN = HOSP_PMSI.IDADMIN");
 
 
-				OleDbConnection oleConnTab = new OleDbConnection(ConnectionString); 
+				oleConnTab = new OleDbConnection(ConnectionString); 
 				oleConnTab.Open(); 
 
-				OleDbCommand oleCmdTab	= new OleDbCommand(); 
+				oleCmdTab	= new OleDbCommand(); 
 				oleCmdTab.Connection	= oleConnTab; 
 				// Lists each HOSP_PMSI admission number with no ANO_HOSP line, once per number
 				// thanks to the GROUP BY.
 				oleCmdTab.CommandText	= "SELECT HOSP_PMSI.IDADMIN AS IDADMIN, ANO_HOSP.IDADMIN AS IDADMIN1 FROM HOSP_PMSI LEFT JOIN ANO_HOSP ON ANO_HOSP.IDADMIN = HOSP_PMSI.IDADMIN GROUP BY HOSP_PMSI.IDADMIN, ANO_HOSP.IDADMIN HAVING (ANO_HOSP.IDADMIN IS NULL)"; 
     
-				OleDbDataReader oleReaderTab = oleCmdTab.ExecuteReader(); 
+				oleReaderTab = oleCmdTab.ExecuteReader(); 
 				while (oleReaderTab.Read()) 
 				{
 					nbidadmin_ANO_HOSP_manquant++;
@@ -809,14 +839,17 @@ namespace Quatevia.PIVOINE.SERVICE
 				{
 					PivoineManager.RapportChainageSejour(Log.RCS_P4_AUCUNE_ERREUR);
 				}
-				oleReaderTab.Close();
-				oleCmdTab.Dispose();
-				oleConnTab.Dispose();
           
 			}
 			catch(Exception e)
 			{
 				throw new PivoineException(e.Message, e, "Creer_ANO_PMSI");
+			}
+			finally
+			{
+				if(oleReaderTab!=null) oleReaderTab.Close();
+				if(oleCmdTab!=null) oleCmdTab.Dispose();
+				if(oleConnTab!=null) oleConnTab.Dispose();
 			}
 		}
 

@@ -107,7 +107,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     }
                 }
 
-                FileStream FichierTabBin = new FileStream(TabBin, FileMode.Open);
+                FileStream FichierTabBin = new FileStream(TabBin, FileMode.Open, FileAccess.Read, FileShare.Read);
                 BinaryReader lecteur = new BinaryReader(FichierTabBin, Encoding.Default);
                 try
                 {

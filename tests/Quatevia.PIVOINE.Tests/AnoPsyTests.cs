@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Quatevia.PIVOINE.SERVICE;
 using Xunit;
 
@@ -47,20 +48,26 @@ namespace Quatevia.PIVOINE.Tests
         public void AnonymiserRPA_ecrit_R3A_et_CTLA()
         {
             Travail t = new Travail();
-            // Le second acte a un diagnostic de la partie variable incorrect (code 19)
+            // Le second acte a un diagnostic de la partie variable incorrect (code 19), le troisième un nombre
+            // d'intervenants non numérique (code 15) : deux erreurs sur les caractéristiques de l'acte
+            string[] nbIntervenants = Travail.ChampsRpa("IPP0005", "01011972", "12012025");
+            nbIntervenants[14] = "A";
             string rpa = t.Ecrire("rpa.txt",
                 Travail.Rpa("IPP0003", "01011970", "10012025", "F101"),
-                Travail.Rpa("IPP0004", "01011971", "11012025", "1234"));
+                Travail.Rpa("IPP0004", "01011971", "11012025", "1234"),
+                Travail.Ligne("rpa", nbIntervenants));
 
             AnoPsy ano = t.Anonymiseur(rpa);
             ano.AnonymiserRPA();
 
             string[] r3a = File.ReadAllLines(Path.Combine(t.Fichiers, "rpa.r3a"));
-            Assert.Equal(2, r3a.Length);
+            Assert.Equal(3, r3a.Length);
             Assert.StartsWith("750000001P26P15750000002" + new CryptIPP().GetIPPCrypt("IPP0003".PadLeft(20)).Substring(0, 16), r3a[0]);
             Assert.EndsWith("00000001012025EL01M1 F320  1F101  ", r3a[0]);
-            Assert.Equal(new[] { "750000001;750000002;1;2025;00000002;1;19" }, File.ReadAllLines(Path.Combine(t.Fichiers, "rpa.ctla")));
-            Assert.Equal("IPP0004", ano.CtlaLog.ERREUR.Rows[0]["Ipp"]);
+            Assert.Equal(new[] { "750000001;750000002;1;2025;00000002;1;19", "750000001;750000002;1;2025;00000003;1;15" }, File.ReadAllLines(Path.Combine(t.Fichiers, "rpa.ctla")));
+            Assert.Equal("IPP0004", ano.CtlaLog.ERREUR.Select("CodeErreur = '19'")[0]["Ipp"]);
+            // Les totaux par type d'erreur suivent le type de chaque erreur : identification, caractéristiques de l'acte, morbidité
+            Assert.Equal(new[] { "0", "2", "0" }, ano.CtlaLog.TYPE_ERR.Rows.Cast<System.Data.DataRow>().Select(r => r["NbTotal"].ToString()));
             Assert.True(File.Exists(Path.Combine(t.Fichiers, "Ctla.xml")));
         }
 

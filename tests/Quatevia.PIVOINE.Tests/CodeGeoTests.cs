@@ -21,5 +21,18 @@ namespace Quatevia.PIVOINE.Tests
         {
             Assert.Equal(codeGeo, new CodeGeo().CodePost2CodeGeo(codePostal, Path.Combine(Travail.RepRef, "codegeog.tab")));
         }
+
+        /// <summary>
+        /// La table est lue pendant qu'une autre conversion la tient ouverte en lecture
+        /// </summary>
+        [Fact]
+        public void CodePost2CodeGeo_lit_la_table_ouverte_par_une_autre_conversion()
+        {
+            string table = Path.Combine(Travail.RepRef, "codegeog.tab");
+            using (new FileStream(table, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Equal("75112", new CodeGeo().CodePost2CodeGeo("75012", table));
+            }
+        }
     }
 }

@@ -111,7 +111,12 @@ namespace Quatevia.PIVOINE.Tests
 
         public static string Rpa(string ipp, string datnaiss, string datact, params string[] diags)
         {
-            return Ligne("rpa", new[] { "750000001", "750000002", "P15", ipp, datnaiss, "2", "69003", "01", "U002", "69G01", datact, "E", "L01", "M", "1", "", "F320", diags.Length.ToString() }.Concat(diags));
+            return Ligne("rpa", ChampsRpa(ipp, datnaiss, datact, diags));
+        }
+
+        public static string[] ChampsRpa(string ipp, string datnaiss, string datact, params string[] diags)
+        {
+            return new[] { "750000001", "750000002", "P15", ipp, datnaiss, "2", "69003", "01", "U002", "69G01", datact, "E", "L01", "M", "1", "", "F320", diags.Length.ToString() }.Concat(diags).ToArray();
         }
     }
 }
