@@ -29,6 +29,7 @@ namespace Quatevia.PIVOINE
         /// exception. Export and e-POP hand-off require it.
         /// </summary>
         private bool _bTt_Valid;
+        private string _cheminArchive;
         private string _repInst;
         private string _repTrav;
         #endregion
@@ -312,7 +313,7 @@ namespace Quatevia.PIVOINE
 
         private void btnExporter_Click(object sender, EventArgs e)
         {
-            string cheminArchive = _repTrav + ConfigurationSettings.AppSettings["REP_EXPORT"] + Utils.ReturnParams() + ".rimp.zip";
+            string cheminArchive = _cheminArchive;
 
             try
             {
@@ -339,9 +340,7 @@ namespace Quatevia.PIVOINE
                             if (File.Exists(selectedDir.FullName + "\\" + ficAr.Name) && MessageBox.Show(Message.REMPLACE_FICHIER_EXPORT, Message.EXPORT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 return;
 
-                            // The copy source is rebuilt from the current saved parameters.
-                            // Changing the quarter, year or FINESS after processing can point it
-                            // at a name that was never built.
+                            // The copy source is the archive that the last processing built.
                             File.Copy(cheminArchive, selectedDir.FullName + "\\" + ficAr.Name, true);
                             MessageBox.Show(string.Format(Message.EXPORT_OK, ficAr.Name, selectedDir.FullName), Message.EXPORT, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             break;
@@ -858,9 +857,14 @@ namespace Quatevia.PIVOINE
                 // record of an RPS or RPA file.
                 Utils.RAZ_FINESS();
                 MAJ_InfoTitre();
-                // SelectedIndex+1 stores 0 when no quarter is selected, because the index is -1. A
-                // null year item converts to 0.
-                Utils.SaveParams(cbxMoisTraitement.SelectedIndex+1, Convert.ToInt32(cbxAnneeTraitement.SelectedItem), statut);
+                // The quarter is stored as MAJ_Params stores it. With no quarter selected nothing
+                // is stored, so that the next start does not select the period stored as 0.
+                if (cbxMoisTraitement.SelectedIndex != -1)
+                {
+                    int iPeriode;
+                    Utils.CalcNoTrimestre(out iPeriode, cbxMoisTraitement.SelectedIndex);
+                    Utils.SaveParams(iPeriode, Convert.ToInt32(cbxAnneeTraitement.SelectedItem), statut);
+                }
             }
             catch (Exception exp)
             {
@@ -1024,6 +1028,7 @@ namespace Quatevia.PIVOINE
             // so the archive may hold fewer than five entries.
             string[] tabFichiers = new string[5] { "rps.rpsa", "rps.ctls", "chainage.ano.txt", "rpa.r3a", "rpa.ctla" };
             string fileOut = _repTrav + ConfigurationSettings.AppSettings["REP_EXPORT"] + strNomFicZIP + ".rimp.zip";
+            _cheminArchive = fileOut;
             string repStatut = "dgf";
             string typeArch = "rimp";
 
