@@ -175,7 +175,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				//on recupere le moteur Jet
 				OleDbConnection	cnxLocal=new OleDbConnection(CnxStr);
 				// The data source of the connection string is the .mdb file that gets replaced.
-				string			File=cnxLocal.DataSource;
+				string			FichierBase=cnxLocal.DataSource;
 
 				object	jetlink=Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine"));
 
@@ -186,13 +186,13 @@ namespace Quatevia.PIVOINE.SERVICE
 				tempCollec.AddFile(tempCollec.BasePath +"~tt.mdb",false);
 
 				//compactage du fichier
-				object[] iparams=new object[]{"Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+File+";Jet OLEDB:Engine Type=5","Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+tempCollec.BasePath+"~tt.mdb;Jet OLEDB:Engine Type=5"};
+				object[] iparams=new object[]{"Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+FichierBase+";Jet OLEDB:Engine Type=5","Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+tempCollec.BasePath+"~tt.mdb;Jet OLEDB:Engine Type=5"};
 				jetlink.GetType().InvokeMember("CompactDatabase",BindingFlags.InvokeMethod,null,jetlink,iparams);
 
 				// The original is deleted before the move because File.Move fails when the target
 				// exists.
-				System.IO.File.Delete(File);
-				System.IO.File.Move(tempCollec.BasePath+"~tt.mdb",File);
+				System.IO.File.Delete(FichierBase);
+				System.IO.File.Move(tempCollec.BasePath+"~tt.mdb",FichierBase);
 
 				Marshal.ReleaseComObject(jetlink);
 				jetlink=null;
@@ -451,7 +451,7 @@ namespace Quatevia.PIVOINE.SERVICE
 		private void Generer_RPSA()
 		{
 			File.Delete(OutputDir + "\\rps.rpsa");
-			StreamWriter swsom=new StreamWriter(OutputDir + "\\rps.rpsa",false,Encoding.Default);
+			StreamWriter swRPSA=new StreamWriter(OutputDir + "\\rps.rpsa",false,Encoding.Default);
 			StringBuilder	sb = new StringBuilder();
 			sb.EnsureCapacity(1024);
 			OleDbConnection _cnxsec=null;
@@ -530,7 +530,7 @@ namespace Quatevia.PIVOINE.SERVICE
 						// output column order is the array order.
 						@sb.Append(Convert.ToString(objType.InvokeMember(MethodeName,BindingFlags.InvokeMethod,null,this,new object[]{rdRIM_FIX})));
 					}
-					swsom.WriteLine(sb.ToString());
+					swRPSA.WriteLine(sb.ToString());
 					sb.Remove(0,sb.Length);
 				}
 
@@ -556,13 +556,13 @@ namespace Quatevia.PIVOINE.SERVICE
 					_maConnexion.Close();
 					_maConnexion.Dispose();
 				}
-				swsom.Close();	
+				swRPSA.Close();	
 				sb=null;
 			}
 		}
 		private void Generer_CTLS()
 		{
-			OleDbConnection _cnxsecTer=new OleDbConnection(this.ConnectionString);
+			OleDbConnection _cnx=new OleDbConnection(this.ConnectionString);
 			File.Delete(OutputDir + "\\rps.ctls");
 			StreamWriter	swCTLS=new StreamWriter(OutputDir + "\\rps.ctls",false,Encoding.Default);
 			StringBuilder	li = new StringBuilder();
@@ -652,10 +652,10 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				#endregion
 
-				_cnxsecTer.Open();
+				_cnx.Open();
 
 				//génération du fichier CTLS
-				cmdCTLS=new OleDbCommand("SELECT RIGHT$('000000'+CSTR(TABCOR.NOSEQSEJ),6)+';'+RIGHT$('000'+CSTR(TABCOR.NOSEQ),3) AS IDSEQ,LST_ERR.ERRCOD FROM LST_ERR INNER JOIN TABCOR ON LST_ERR.NOBS = TABCOR.NOBS ORDER BY TABCOR.NOSEQSEJ, TABCOR.NOSEQ, LST_ERR.ERRCOD",_cnxsecTer);
+				cmdCTLS=new OleDbCommand("SELECT RIGHT$('000000'+CSTR(TABCOR.NOSEQSEJ),6)+';'+RIGHT$('000'+CSTR(TABCOR.NOSEQ),3) AS IDSEQ,LST_ERR.ERRCOD FROM LST_ERR INNER JOIN TABCOR ON LST_ERR.NOBS = TABCOR.NOBS ORDER BY TABCOR.NOSEQSEJ, TABCOR.NOSEQ, LST_ERR.ERRCOD",_cnx);
 				rdCTLS=cmdCTLS.ExecuteReader();
 				string	vIDSEQ=string.Empty;
 
@@ -704,8 +704,8 @@ namespace Quatevia.PIVOINE.SERVICE
 			{
 				if(rdCTLS!=null) rdCTLS.Close();
 				if(cmdCTLS!=null) cmdCTLS.Dispose();
-				_cnxsecTer.Close();
-				_cnxsecTer.Dispose();
+				_cnx.Close();
+				_cnx.Dispose();
 				swCTLS.Close();
 				li.Remove(0,li.Length);
 				li=null;
@@ -1052,7 +1052,7 @@ namespace Quatevia.PIVOINE.SERVICE
 		private void Generer_R3A()
 		{
 			File.Delete(OutputDir + "\\rpa.r3a");
-			StreamWriter swsom=new StreamWriter(OutputDir + "\\rpa.r3a",false,Encoding.Default);
+			StreamWriter swR3A=new StreamWriter(OutputDir + "\\rpa.r3a",false,Encoding.Default);
 			StringBuilder	sb = new StringBuilder();
 			sb.EnsureCapacity(200);
 			OleDbConnection _cnxsec=null;
@@ -1085,7 +1085,7 @@ namespace Quatevia.PIVOINE.SERVICE
 					{
 						@sb.Append(Convert.ToString(objType.InvokeMember(MethodeName,BindingFlags.InvokeMethod,null,this,new object[]{rdRIM_FIX})));
 					}
-					swsom.WriteLine(sb.ToString());
+					swR3A.WriteLine(sb.ToString());
 					sb.Remove(0,sb.Length);
 				}
 
@@ -1111,7 +1111,7 @@ namespace Quatevia.PIVOINE.SERVICE
 					_maConnexion.Close();
 					_maConnexion.Dispose();
 				}
-				swsom.Close();	
+				swR3A.Close();	
 				sb.Remove(0,sb.Length);
 				sb=null;
 			}
@@ -1531,17 +1531,17 @@ namespace Quatevia.PIVOINE.SERVICE
 			{
 				string DateDebSequence=rd["DATDEBSEQ"].ToString().PadLeft(8);
 				
-				string DateDebSejour=DateDebSequence.Substring(0,2)+"/"+DateDebSequence.Substring(2,2)+"/"+DateDebSequence.Substring(4,4);
-				DateTime dtDebSejour=DateTime.Parse(DateDebSejour);
+				string DateDebSequence2=DateDebSequence.Substring(0,2)+"/"+DateDebSequence.Substring(2,2)+"/"+DateDebSequence.Substring(4,4);
+				DateTime dtDebSequence=DateTime.Parse(DateDebSequence2);
 
 				string DateFinSequence=rd["DATFINSEQ"].ToString().PadLeft(8);
 				
-				string DateFinSejour=DateFinSequence.Substring(0,2)+"/"+DateFinSequence.Substring(2,2)+"/"+DateFinSequence.Substring(4,4);
-				DateTime dtFinSejour=DateTime.Parse(DateFinSejour);
+				string DateFinSequence2=DateFinSequence.Substring(0,2)+"/"+DateFinSequence.Substring(2,2)+"/"+DateFinSequence.Substring(4,4);
+				DateTime dtFinSequence=DateTime.Parse(DateFinSequence2);
 
 				// Duration makes the gap absolute, so an end date before the start date still
 				// gives a positive count.
-				TimeSpan	nbjours=dtFinSejour.Subtract(dtDebSejour);
+				TimeSpan	nbjours=dtFinSequence.Subtract(dtDebSequence);
 				if((nbjours.Duration().TotalDays+1)>999){
 					vNbJSeq="999";
 				}else{
@@ -1593,9 +1593,9 @@ namespace Quatevia.PIVOINE.SERVICE
 			string vIndDerSeq=string.Empty;
 			try
 			{
-				string DateDebSejour=rd["DATSOR"].ToString().PadLeft(8);
-				string DateDebSejour2=DateDebSejour.Substring(0,2)+"/"+DateDebSejour.Substring(2,2)+"/"+DateDebSejour.Substring(4,4);
-				DateTime dtDebSejour=DateTime.Parse(DateDebSejour2);
+				string DateSortie=rd["DATSOR"].ToString().PadLeft(8);
+				string DateSortie2=DateSortie.Substring(0,2)+"/"+DateSortie.Substring(2,2)+"/"+DateSortie.Substring(4,4);
+				DateTime dtSortie=DateTime.Parse(DateSortie2);
 
 				string DateFinSequence=rd["DATFINSEQ"].ToString().PadLeft(8);
 				string DateFinSequence2=DateFinSequence.Substring(0,2)+"/"+DateFinSequence.Substring(2,2)+"/"+DateFinSequence.Substring(4,4);
@@ -1603,7 +1603,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				// The strings compared are the ones built from the raw text, so both sides must be
 				// in the same DDMMYYYY form.
-				if(DateDebSejour2==DateFinSequence2)
+				if(DateSortie2==DateFinSequence2)
 				{
 					vIndDerSeq="1";
 				}
@@ -1661,15 +1661,15 @@ namespace Quatevia.PIVOINE.SERVICE
 			string vDelaiDebSeq=string.Empty;
 			try
 			{
-				string DateSortie=rd["DATENTSEJ"].ToString().PadLeft(8);
-				string DateSortie2=DateSortie.Substring(0,2)+"/"+DateSortie.Substring(2,2)+"/"+DateSortie.Substring(4,4);
-				DateTime dtSortie=DateTime.Parse(DateSortie2);
+				string DateEntree=rd["DATENTSEJ"].ToString().PadLeft(8);
+				string DateEntree2=DateEntree.Substring(0,2)+"/"+DateEntree.Substring(2,2)+"/"+DateEntree.Substring(4,4);
+				DateTime dtEntree=DateTime.Parse(DateEntree2);
 
 				string DateDeb=rd["DATDEBSEQ"].ToString().PadLeft(8);
 				string DateDeb2=DateDeb.Substring(0,2)+"/"+DateDeb.Substring(2,2)+"/"+DateDeb.Substring(4,4);
 				DateTime dtDeb=DateTime.Parse(DateDeb2);
 
-				TimeSpan	nbjours=dtDeb.Subtract(dtSortie);
+				TimeSpan	nbjours=dtDeb.Subtract(dtEntree);
 				if(nbjours.Duration().TotalDays>9999){
 					vDelaiDebSeq="9999";
 				}else{
@@ -1933,11 +1933,11 @@ namespace Quatevia.PIVOINE.SERVICE
 			string vMoisAnDatAct=string.Empty;
 			try
 			{
-				string DateSej=rd["DATACT"].ToString().PadLeft(8);
-				string DateSej2=DateSej.Substring(0,2)+"/"+DateSej.Substring(2,2)+"/"+DateSej.Substring(4,4);
-				DateTime dtDebut=DateTime.Parse(DateSej2);
+				string DateActe=rd["DATACT"].ToString().PadLeft(8);
+				string DateActe2=DateActe.Substring(0,2)+"/"+DateActe.Substring(2,2)+"/"+DateActe.Substring(4,4);
+				DateTime dtDebut=DateTime.Parse(DateActe2);
 
-				vMoisAnDatAct=DateSej2.Substring(3,2)+DateSej2.Substring(6,4);
+				vMoisAnDatAct=DateActe2.Substring(3,2)+DateActe2.Substring(6,4);
 			}
 			catch
 			{
@@ -1983,9 +1983,9 @@ namespace Quatevia.PIVOINE.SERVICE
 			string vAges=string.Empty;
 			try
 			{
-				string	DateEntree=rd["DATACT"].ToString().PadLeft(8);
-				DateEntree=DateEntree.Substring(0,2)+"/"+DateEntree.Substring(2,2)+"/"+DateEntree.Substring(4,4);
-				DateTime iDateEntree=DateTime.Parse(DateEntree);
+				string	DateActe=rd["DATACT"].ToString().PadLeft(8);
+				DateActe=DateActe.Substring(0,2)+"/"+DateActe.Substring(2,2)+"/"+DateActe.Substring(4,4);
+				DateTime iDateActe=DateTime.Parse(DateActe);
 				
 				string	DateNaiss=rd["DATNAISS"].ToString().PadLeft(8);
 				if(DateNaiss.Trim().Length==4)
@@ -1999,8 +1999,8 @@ namespace Quatevia.PIVOINE.SERVICE
 				DateTime iDateNais= DateTime.Parse(DateNaiss);
 				
 				//calcul de l'age
-				int vIage=iDateEntree.Year-iDateNais.Year;
-				if((iDateEntree.Month<iDateNais.Month) | (iDateEntree.Month==iDateNais.Month && iDateEntree.Day<iDateNais.Day))
+				int vIage=iDateActe.Year-iDateNais.Year;
+				if((iDateActe.Month<iDateNais.Month) | (iDateActe.Month==iDateNais.Month && iDateActe.Day<iDateNais.Day))
 				{
 					vIage--;
 				}
@@ -2019,7 +2019,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				}
 				else
 				{
-					TimeSpan	nbjours=iDateNais.Subtract(iDateEntree);
+					TimeSpan	nbjours=iDateNais.Subtract(iDateActe);
 					if(nbjours.Duration().TotalDays>999){
 						vAges="   999";
 					}else{

@@ -180,10 +180,10 @@ namespace Quatevia.PIVOINE.SERVICE
 				PivoineManager.RapportChainageSejour(Log.RCS_P2_RAPPORT_CHAINAGE_SEJOUR);
 			
 				//supprimer le fichier résultat s'il existe déjà
-				string			resultfile	=pathtmp+@"\anohosp.ok.txt";
-				System.IO.File.Delete(resultfile);
+				string			ficok	=pathtmp+@"\anohosp.ok.txt";
+				System.IO.File.Delete(ficok);
 
-				fcrRes		= new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.Default);
+				fcrRes		= new System.IO.StreamWriter(ficok, false, System.Text.Encoding.Default);
 				fcrAnoHosp	= new System.IO.StreamReader(AnoHosp_File, System.Text.Encoding.Default);
 				string 					anohosp		= string.Empty;
 				int	numanohosp=0,okanohosp=0,koanohosp=0,ignoredAnohosp=0;
@@ -372,10 +372,10 @@ namespace Quatevia.PIVOINE.SERVICE
 				PivoineManager.RapportChainageSejour(Log.RCS_P1_RAPPORT_CHAINAGE_SEJOUR);
 			
 				//supprimer le fichier résultat s'il existe déjà
-				string			resultfile	=System.IO.Path.GetTempPath()+@"\hosp_pmsi.ok.txt";
-				System.IO.File.Delete(resultfile);
+				string			ficok	=System.IO.Path.GetTempPath()+@"\hosp_pmsi.ok.txt";
+				System.IO.File.Delete(ficok);
 
-				System.IO.StreamWriter fcrRes		= new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.Default);
+				System.IO.StreamWriter fcrRes		= new System.IO.StreamWriter(ficok, false, System.Text.Encoding.Default);
 				System.IO.StreamReader fcrHospPMSI	= new System.IO.StreamReader(HospPMSI_File, System.Text.Encoding.Default);
 				string 					hosp		= string.Empty;
 				int numhosp=0,okhosp=0,kohosp=0,ignoredhosp=0;
@@ -536,8 +536,8 @@ namespace Quatevia.PIVOINE.SERVICE
 
 					//calcul du jour ordinal
 
-					DateTime DtEnt=DateTime.Parse(DayIdCalc.ToString().PadLeft(2,'0') + "/" + MonthIdCalc.ToString().PadLeft(2,'0') + "/" + YearIdCalc.ToString().PadLeft(4,'0'));  
-					TimeSpan time=DtCurr.Subtract (DtEnt);  
+					DateTime DtOrigine=DateTime.Parse(DayIdCalc.ToString().PadLeft(2,'0') + "/" + MonthIdCalc.ToString().PadLeft(2,'0') + "/" + YearIdCalc.ToString().PadLeft(4,'0'));  
+					TimeSpan time=DtCurr.Subtract (DtOrigine);  
 					
 					// Duration makes the day count positive whatever the order of the two dates.
 					// The last character is the status flag: 0 for computed, 1 or 2 for the error
@@ -656,7 +656,7 @@ namespace Quatevia.PIVOINE.SERVICE
 		//--------------------------------------------
 		private void Supprimer_Doublons()
 		{
-			int nbdoublon_HOSP_PMSI = 0;
+			int nbdoublon = 0;
 			OleDbConnection oleConnTab = null;
 			OleDbCommand oleCmdTab	= null;
 			OleDbDataReader oleReaderTab = null;
@@ -700,15 +700,15 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				while (oleReaderTab.Read()) 
 				{ 	
-					nbdoublon_HOSP_PMSI++;
+					nbdoublon++;
 					PivoineManager.RapportChainageSejour(string.Format(Log.RCS_P3_LIGNE_RPS_MEME_NUMSEJ_DATEDIF, oleReaderTab["NOSEJ"].ToString()));
 				} 
 
-				if(nbdoublon_HOSP_PMSI==0)
+				if(nbdoublon==0)
 				{
 					PivoineManager.RapportChainageSejour(Log.RCS_P3_AUCUNE_ERREUR);
 				}
-				nbdoublon_HOSP_PMSI=0;
+				nbdoublon=0;
 				oleReaderTab.Close();
 
 				// These are admission numbers linked to more than one anonymised identifier. They
@@ -720,7 +720,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				while (oleReaderTab.Read()) 
 				{ 	
-					nbdoublon_HOSP_PMSI++;
+					nbdoublon++;
 					PivoineManager.RapportChainageSejour(string.Format(Log.RCS_P3_LIGNE_ANOHOSP_NUMADM_PATIENTDIF,oleReaderTab["IDADMIN"].ToString()));
 				} 
 
@@ -731,11 +731,11 @@ namespace Quatevia.PIVOINE.SERVICE
 				//ajout boucle sur ANO_HOSP
 				bdch.doREQ_ACT("DELETE * FROM ANO_HOSP WHERE IDADMIN IN (SELECT IDADMIN FROM (SELECT DISTINCT IDADMIN, IDANO FROM ANO_HOSP) GROUP BY IDADMIN HAVING COUNT(*)>1)");       
 
-				if(nbdoublon_HOSP_PMSI==0)
+				if(nbdoublon==0)
 				{
 					PivoineManager.RapportChainageSejour(Log.RCS_P3_AUCUNE_ERREUR);
 				}
-				nbdoublon_HOSP_PMSI=0;
+				nbdoublon=0;
 				oleCmdTab.CommandText	= "SELECT NOSEJ FROM (SELECT DISTINCT NOSEJ, IDADMIN  FROM HOSP_PMSI) GROUP BY NOSEJ HAVING COUNT(*)>1 ORDER BY NOSEJ"; 
     
 				oleReaderTab = oleCmdTab.ExecuteReader(); 
@@ -743,7 +743,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 				while (oleReaderTab.Read()) 
 				{ 	
-					nbdoublon_HOSP_PMSI++;
+					nbdoublon++;
 					PivoineManager.RapportChainageSejour(string.Format(Log.RCS_P3_LIGNEHOSPPMSI_NUMSEJ_ADMDIF,oleReaderTab["NOSEJ"].ToString()));
 				} 
 
@@ -767,11 +767,11 @@ namespace Quatevia.PIVOINE.SERVICE
 					bdch.doREQ_ACT("DELETE FROM HOSP_PMSI WHERE NOSEJ = '" + oleReaderTab2["NOSEJ"].ToString().Replace("'", "''") + "'");       
 				} 
 			
-				if(nbdoublon_HOSP_PMSI==0)
+				if(nbdoublon==0)
 				{
 					PivoineManager.RapportChainageSejour(Log.RCS_P3_AUCUNE_ERREUR);
 				}
-				nbdoublon_HOSP_PMSI=0;
+				nbdoublon=0;
 			}
 			catch(Exception e)
 			{

@@ -164,7 +164,7 @@ namespace Quatevia.PIVOINE
 
                 this.Cursor = Cursors.AppStarting;
                 string rep = Application.StartupPath + "\\";
-                string j = Message.TRAITEMENT_OK;
+                string resultat = Message.TRAITEMENT_OK;
 
                 #region RPS
                 try
@@ -209,7 +209,7 @@ namespace Quatevia.PIVOINE
                 {
                     MessageBox.Show(Message.PROB_TRAITEMENT + Environment.NewLine + ex.Message, Message.INFO,
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    j = Message.TRAIT_ERRONE;
+                    resultat = Message.TRAIT_ERRONE;
                     _bTt_Valid = false;
                 }
                 #endregion
@@ -237,7 +237,7 @@ namespace Quatevia.PIVOINE
                 {
                     MessageBox.Show(Message.PROB_TRAITEMENT + Environment.NewLine + ex.Message, Message.INFO,
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    j = Message.TRAIT_ERRONE;
+                    resultat = Message.TRAIT_ERRONE;
                     _bTt_Valid = false;
                 }
                 #endregion
@@ -259,7 +259,7 @@ namespace Quatevia.PIVOINE
                     MessageBox.Show(Message.PROB_TRAITEMENT + Environment.NewLine + ex.Message, Message.INFO, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // A failure here marks the run as erroneous in the message but leaves
                     // _bTt_Valid unchanged.
-                    j= Message.TRAIT_ERRONE;
+                    resultat= Message.TRAIT_ERRONE;
                 }
                 finally
                 {
@@ -287,7 +287,7 @@ namespace Quatevia.PIVOINE
                         mniControleActeCTLA.PerformClick();
                     }
                 }
-                MessageBox.Show(j, Message.INFO, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(resultat, Message.INFO, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // The cursor is reset only on this path. An exception reaching the outer catch
                 // leaves it as AppStarting.
                 this.Cursor = Cursors.Default;
@@ -1029,16 +1029,16 @@ namespace Quatevia.PIVOINE
             string[] tabFichiers = new string[5] { "rps.rpsa", "rps.ctls", "chainage.ano.txt", "rpa.r3a", "rpa.ctla" };
             string fileOut = _repTrav + ConfigurationSettings.AppSettings["REP_EXPORT"] + strNomFicZIP + ".rimp.zip";
             _cheminArchive = fileOut;
-            string repStatut = "dgf";
+            string statut = "dgf";
             string typeArch = "rimp";
 
             if (rdbDGF.Checked == true)
-                repStatut = "dgf";
+                statut = "dgf";
             else if (rdbOQN.Checked == true)
-                repStatut = "oqn";
+                statut = "oqn";
 
             #region Variables locales
-            string fich;
+            string extension;
             try
             {
                 // The export directory is emptied first so that File.Move cannot collide with a
@@ -1052,7 +1052,7 @@ namespace Quatevia.PIVOINE
                 // example, quarter "2" gives "06" and quarter "4" gives "12".
                 epopAr.Periode = Convert.ToString(Convert.ToInt32(Utils.LireTRIMESTRE()) * 3).PadLeft(2, '0');
                 epopAr.ArchiveFilePath = fileOut;
-                epopAr.Statut = repStatut;
+                epopAr.Statut = statut;
                 epopAr.ApplicationCible = "mat2a";
                 epopAr.ChampPMSI = "psy";
                 epopAr.TypeArchive = typeArch;
@@ -1071,7 +1071,7 @@ namespace Quatevia.PIVOINE
                 // Remplacement de l'extension txt par la .ano dans les noms de fichiers.
                 foreach (string FichierIn in tabFichiers)
                 {
-                    fich = "";
+                    extension = "";
                     FileInfo fi = new FileInfo(FichierIn);
                     ficIN = _repTrav + ConfigurationSettings.AppSettings["REP_FICHIERS"] + FichierIn;
                     if (File.Exists(ficIN) == true)
@@ -1079,13 +1079,13 @@ namespace Quatevia.PIVOINE
                         //Modifier nom des fichiers txt (extension txt->ano) dans le repertoire tmp
                         if (fi.Extension == ".txt")
                         {
-                            fich = ".ano";
+                            extension = ".ano";
                         }
                         else
                         {
-                            fich = fi.Extension;
+                            extension = fi.Extension;
                         }
-                        ficOUT = _repTrav + ConfigurationSettings.AppSettings["REP_EXPORT"] + strNomFicZIP + fich;
+                        ficOUT = _repTrav + ConfigurationSettings.AppSettings["REP_EXPORT"] + strNomFicZIP + extension;
                         // A move, not a copy, so after this the processed files exist only in the
                         // export directory. That is also where GestFicSauv later picks them up for
                         // the backup.
