@@ -485,11 +485,8 @@ namespace Quatevia.PIVOINE.SERVICE
 				string	vNoSej=string.Empty;
 				Type objType=this.GetType();
 
-				int	NOBS=0;
-
 				while(rdRIM_FIX.Read())
 				{
-					NOBS++;
 					// Rows of the same stay are adjacent because of the ORDER BY on NOSEJ. A
 					// change of NOSEJ starts a new stay number and restarts the sequence count at
 					// 1.
@@ -528,7 +525,7 @@ namespace Quatevia.PIVOINE.SERVICE
 						// The methods are called by name through reflection. Each one must stay
 						// public and take a single reader argument, or InvokeMember fails. The
 						// output column order is the array order.
-						@sb.Append(Convert.ToString(objType.InvokeMember(MethodeName,BindingFlags.InvokeMethod,null,this,new object[]{rdRIM_FIX})));
+						sb.Append(Convert.ToString(objType.InvokeMember(MethodeName,BindingFlags.InvokeMethod,null,this,new object[]{rdRIM_FIX})));
 					}
 					swRPSA.WriteLine(sb.ToString());
 					sb.Remove(0,sb.Length);
@@ -1083,7 +1080,7 @@ namespace Quatevia.PIVOINE.SERVICE
 					//génération de la sequence de sortie
 					foreach(string MethodeName in R3A_AnonymiserFunction)
 					{
-						@sb.Append(Convert.ToString(objType.InvokeMember(MethodeName,BindingFlags.InvokeMethod,null,this,new object[]{rdRIM_FIX})));
+						sb.Append(Convert.ToString(objType.InvokeMember(MethodeName,BindingFlags.InvokeMethod,null,this,new object[]{rdRIM_FIX})));
 					}
 					swR3A.WriteLine(sb.ToString());
 					sb.Remove(0,sb.Length);
@@ -1451,7 +1448,6 @@ namespace Quatevia.PIVOINE.SERVICE
 		public string Rec_RPSA_AVQ(OleDbDataReader rd)
 		{
 			#region "x"
-			string vAVQ=string.Empty;
 			StringBuilder sb=new StringBuilder();
 			sb.EnsureCapacity(10);
 			try
@@ -1465,8 +1461,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				sb.Append(rd["AVQCOMPORT"].ToString().PadLeft(1));
 				sb.Append(rd["AVQRELA"].ToString().PadLeft(1));
 
-				vAVQ=sb.ToString();
-				return vAVQ;
+				return sb.ToString();
 
 			}
 			catch(Exception Ex)
@@ -1571,7 +1566,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			{
 				string DateFinSeq=rd["DATFINSEQ"].ToString().PadLeft(8);
 				string DateFinSeq2=DateFinSeq.Substring(0,2)+"/"+DateFinSeq.Substring(2,2)+"/"+DateFinSeq.Substring(4,4);
-				DateTime dtDebut=DateTime.Parse(DateFinSeq2);
+				DateTime.Parse(DateFinSeq2);
 
 				vMoisAnFinSeq=DateFinSeq2.Substring(3,2)+DateFinSeq2.Substring(6,4);
 			}
@@ -1595,11 +1590,11 @@ namespace Quatevia.PIVOINE.SERVICE
 			{
 				string DateSortie=rd["DATSOR"].ToString().PadLeft(8);
 				string DateSortie2=DateSortie.Substring(0,2)+"/"+DateSortie.Substring(2,2)+"/"+DateSortie.Substring(4,4);
-				DateTime dtSortie=DateTime.Parse(DateSortie2);
+				DateTime.Parse(DateSortie2);
 
 				string DateFinSequence=rd["DATFINSEQ"].ToString().PadLeft(8);
 				string DateFinSequence2=DateFinSequence.Substring(0,2)+"/"+DateFinSequence.Substring(2,2)+"/"+DateFinSequence.Substring(4,4);
-				DateTime dtFinSequence=DateTime.Parse(DateFinSequence2);
+				DateTime.Parse(DateFinSequence2);
 
 				// The strings compared are the ones built from the raw text, so both sides must be
 				// in the same DDMMYYYY form.
@@ -1712,7 +1707,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
 		public string Rec_RPSA_InfoMvt(OleDbDataReader rd){
 			#region "x"
-			string			vInfosMvt=string.Empty;
 			StringBuilder	sb			=new StringBuilder();
 			sb.EnsureCapacity(15);
 			try{
@@ -1726,8 +1720,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				sb.Append(rd["MODLEGSEJ"].ToString().PadLeft(1));
 				sb.Append(rd["INDSORESSAI"].ToString().PadLeft(1));
 
-				vInfosMvt=sb.ToString();
-				return vInfosMvt;
+				return sb.ToString();
 			}catch(Exception Ex){
 				throw new PivoineException(Ex.Message,Ex,"Rec_RPSA_InfoMvt");
 			}finally{
@@ -1803,11 +1796,9 @@ namespace Quatevia.PIVOINE.SERVICE
 		/// <returns>La valeur du champs SEXE</returns>
 		public string Rec_RIM_Sexe(OleDbDataReader rd){
 			#region "x"
-			string vSexe=string.Empty;
 			try
 			{
-				vSexe=rd["SEXE"].ToString().PadLeft(1);
-				return vSexe;
+				return rd["SEXE"].ToString().PadLeft(1);
 			}
 			catch(Exception Ex)
 			{
@@ -1903,7 +1894,6 @@ namespace Quatevia.PIVOINE.SERVICE
 		public string Rec_R3A_AutInfo(OleDbDataReader rd)
 		{
 			#region "x"
-			string		vAutInfoActe=string.Empty;
 			StringBuilder sb=new StringBuilder();
 			sb.EnsureCapacity(12);
 			try
@@ -1914,8 +1904,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				sb.Append(rd["NBINTERV"].ToString().PadLeft(1));
 				sb.Append(rd["INACTIVLIB"].ToString().PadLeft(1));
 
-				vAutInfoActe=sb.ToString();
-				return vAutInfoActe;
+				return sb.ToString();
 			}
 			catch(Exception Ex)
 			{
@@ -1935,7 +1924,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			{
 				string DateActe=rd["DATACT"].ToString().PadLeft(8);
 				string DateActe2=DateActe.Substring(0,2)+"/"+DateActe.Substring(2,2)+"/"+DateActe.Substring(4,4);
-				DateTime dtDebut=DateTime.Parse(DateActe2);
+				DateTime.Parse(DateActe2);
 
 				vMoisAnDatAct=DateActe2.Substring(3,2)+DateActe2.Substring(6,4);
 			}
@@ -2060,14 +2049,12 @@ namespace Quatevia.PIVOINE.SERVICE
 		public string Rec_RIM_IPP_Crypto(OleDbDataReader rd)
 		{
 			#region "x"
-			string RetourCryptIPP=string.Empty;
 			CryptIPP	ccrypt=new CryptIPP();
 			try
 			{
 				// The IPP is left-padded to 20 characters before encryption, and only the first 16
 				// characters of the result are written.
-				RetourCryptIPP=ccrypt.GetIPPCrypt(rd["IPP"].ToString().PadLeft(20)).Substring(0,16);
-				return RetourCryptIPP;
+				return ccrypt.GetIPPCrypt(rd["IPP"].ToString().PadLeft(20)).Substring(0,16);
 			}
 			catch(Exception Ex)
 			{
@@ -2078,7 +2065,6 @@ namespace Quatevia.PIVOINE.SERVICE
 		public string Rec_RPSA_entete_RPSA(OleDbDataReader rd)
 		{
 			#region "x"
-			string			Req=string.Empty;
 			StringBuilder	sb=new StringBuilder();
 			sb.EnsureCapacity(30);
 			try
@@ -2091,8 +2077,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				sb.Append(rd["NOFORMAT"].ToString().PadLeft(3));
 				sb.Append(rd["FINESSGEO"].ToString().PadLeft(9));
 
-				Req=sb.ToString();
-				return Req;
+				return sb.ToString();
 			}
 			catch(Exception Ex)
 			{
@@ -2121,7 +2106,6 @@ namespace Quatevia.PIVOINE.SERVICE
 		public string Rec_R3A_entete_R3A(OleDbDataReader rd)
 		{
 			#region "x"
-			string			Req=string.Empty;
 			StringBuilder	sb=new StringBuilder();
 			sb.EnsureCapacity(30);
 			try
@@ -2131,8 +2115,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				sb.Append(rd["NOFORMAT"].ToString().PadLeft(3));
 				sb.Append(rd["FINESSGEO"].ToString().PadLeft(9));
 
-				Req=sb.ToString();
-				return Req;
+				return sb.ToString();
 			}
 			catch(Exception Ex)
 			{

@@ -480,7 +480,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				DatePart	= DatePart.Substring(0,2) + "/" + DatePart.Substring(2,2) + "/" + DatePart.Substring(4,4);
 
 				//initialisation de la date sous sa forme IAC
-				DateTime DtCurr=DateTime.Parse(DatePart);
+				DateTime.Parse(DatePart);
 				MoisAn=DatePart.Substring(3,2)+DatePart.Substring(6,4);
 			}
 			catch
@@ -557,14 +557,11 @@ namespace Quatevia.PIVOINE.SERVICE
 
 		private string CalcIDSejCR(string IPP, string DateRef)
 		{
-
-			string IDSej=string.Empty;
 			try
 			{
-				IDSej=calcidsej(IPP, DateRef);
 				// The value is forced to exactly 5 characters. A count above 9999 days would lose
 				// its last digit here.
-				return IDSej.ToString().PadLeft(5).Substring(0,5);
+				return calcidsej(IPP, DateRef).PadLeft(5).Substring(0,5);
 			}
 			catch(Exception e)
 			{

@@ -148,8 +148,8 @@ namespace Quatevia.PIVOINE.SERVICE
                     FichierTabBin.Seek(Nval, SeekOrigin.Begin);
 
                     // Entries are big-endian unsigned 16-bit values read as two single bytes.
-                    int debuttrou = System.Convert.ToInt32(lecteur.ReadByte() * 256 + lecteur.ReadByte());
-                    int fintrou = System.Convert.ToInt32(lecteur.ReadByte() * 256 + lecteur.ReadByte());
+                    int debuttrou = lecteur.ReadByte() * 256 + lecteur.ReadByte();
+                    int fintrou = lecteur.ReadByte() * 256 + lecteur.ReadByte();
 
                     // An empty range means the department has no communes in the table, so it
                     // falls back to department + "999".

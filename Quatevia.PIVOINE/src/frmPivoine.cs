@@ -163,7 +163,6 @@ namespace Quatevia.PIVOINE
                 _bTt_Valid = true;
 
                 this.Cursor = Cursors.AppStarting;
-                string rep = Application.StartupPath + "\\";
                 string resultat = Message.TRAITEMENT_OK;
 
                 #region RPS
@@ -435,9 +434,9 @@ namespace Quatevia.PIVOINE
 
                     // Both ini files are written before launch so that e-POP finds the archive
                     // name in its export section when it starts.
-                    ini.IniWriteValue("Param", "RepEpop", pathEpop.ToString());
+                    ini.IniWriteValue("Param", "RepEpop", pathEpop);
                     IniFile iniEpop = new IniFile(pathEpop + "\\epop.ini");
-                    iniEpop.IniWriteValue("export", "nomfic", NomEpop.ToString());
+                    iniEpop.IniWriteValue("export", "nomfic", NomEpop);
                     Process.Start(pathEpop + "\\e-POP.exe");
                     #endregion
                 }
@@ -899,7 +898,6 @@ namespace Quatevia.PIVOINE
             {
                 string FINESSEtab, FinessGeo, sFINESS = string.Empty;
                 string line = file.ReadLine();
-                FinessGeo = sFINESS; FINESSEtab = sFINESS; sFINESS = sFINESS;
                 // Lecture des 18 premiers caracteres d'enregistrement 1
                 FINESSEtab = line.Substring(0, 9);
                 FinessGeo = line.Substring(9, 9);
@@ -1066,8 +1064,6 @@ namespace Quatevia.PIVOINE
                 #region Remplacement des txt par des .ano dans le repertoire export
                 // Liste des fichiers qui composent l'archive après renommage et déplacement dans le répertoire d'export.
                 System.Collections.ArrayList LstFichier = new System.Collections.ArrayList(tabFichiers.Length);
-                // Nb de fichiers à déplacer.
-                int nb = 0;
                 // Remplacement de l'extension txt par la .ano dans les noms de fichiers.
                 foreach (string FichierIn in tabFichiers)
                 {
@@ -1091,7 +1087,6 @@ namespace Quatevia.PIVOINE
                         // the backup.
                         File.Move(ficIN, ficOUT);
                         LstFichier.Add(ficOUT);
-                        nb++;
                         // Ajout du fichier à l'archive courante
                         epopAr.ajoutFichier(ficOUT);
                     }
