@@ -169,15 +169,15 @@ namespace Quatevia.PIVOINE.SERVICE
                         // Only the first byte of each record is compared with the last two digits
                         // of the postal code. The first matching record wins.
                         bool encoreune = (TABBIN[K] != CommuneG);
-                        while (encoreune && K < (fintrou - debuttrou) * 4)
+                        while (encoreune && K < (fintrou - debuttrou) * octet_TABB2)
                         {
-                            K = K + 4;
-                            if (K < (fintrou - debuttrou) * 4)
+                            K = K + octet_TABB2;
+                            if (K < (fintrou - debuttrou) * octet_TABB2)
                             {
                                 encoreune = (TABBIN[K] != CommuneG);
                             }
                         }
-                        if (K < (fintrou - debuttrou) * 4)
+                        if (K < (fintrou - debuttrou) * octet_TABB2)
                         {
                             Int64 tempCode = (TABBIN[K + 1] * 256 * 256) + (TABBIN[K + 2] * 256) + TABBIN[K + 3];
                             return recodeg(tempCode);
