@@ -3,10 +3,10 @@ namespace Quatevia.PIVOINE.SERVICE {
     
     
     /// <summary>
-    ///   Une classe de ressource fortement typée pour la recherche de chaules localisées, etc.
+    ///   Une classe de ressource fortement typée pour la recherche de chaînes localisées, etc.
     /// </summary>
     // Cette classe a été générée automatiquement par la classe StronglyTypedResourceBuilder
-    // à l'aide d'un outil, such as ResGen ou Visual Studio.
+    // à l'aide d'un outil, tel que ResGen ou Visual Studio.
     // Pour ajouter ou supprimer un membre, modifiez votre fichier .ResX, puis réexécutez ResGen
     // avec la commande /str ou régénérez votre projet VS.
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
